@@ -21,7 +21,13 @@ namespace PuzzleDrawingPad.Tests
 
         internal RunningProgram()
         {
-            MethodInfo main = Type.GetType("_SmallBasicProgram, Puzzle_Drawing-Pad", true).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            // The real pointer waits off the window, so that it moves nothing there unasked.
+            Process.Start("xdotool", "mousemove 0 0").WaitForExit();
+            Type program = Type.GetType("_SmallBasicProgram, Puzzle_Drawing-Pad", true);
+            // Its variables start empty, as in a process of its own.
+            foreach (FieldInfo variable in program.GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+                variable.SetValue(null, null);
+            MethodInfo main = program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Main = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
             Main.Start();
             Window = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == Title && form.Visible));
@@ -92,6 +98,12 @@ namespace PuzzleDrawingPad.Tests
         }
 
         internal static string Hex(Color c) => $"#{c.R:X2}{c.G:X2}{c.B:X2}";
+
+        // The colours of the pixels from (x1, y1) to (x2, y2), both included.
+        internal static string[] Region(Bitmap shot, int x1, int y1, int x2, int y2)
+        {
+            return Enumerable.Range(x1, x2 - x1 + 1).SelectMany(x => Enumerable.Range(y1, y2 - y1 + 1).Select(y => Hex(shot.GetPixel(x, y)))).ToArray();
+        }
 
         public void Dispose()
         {

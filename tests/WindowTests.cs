@@ -1,9 +1,12 @@
+using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static PuzzleDrawingPad.Tests.RunningProgram;
 
 namespace PuzzleDrawingPad.Tests
 {
@@ -20,12 +23,15 @@ namespace PuzzleDrawingPad.Tests
             Assert.Equal((Screen.PrimaryScreen.Bounds.Width - 900) / 2, window.Left);
             Assert.Equal((Screen.PrimaryScreen.Bounds.Height - 600) / 2, window.Top);
 
-            using (var shot = program.Screen())
+            var layout = new[]
             {
-                string[] expected = { "#DCDCDC", "#FFFFFF", "#000000", "#000000", "#000000", "#000000", "#CD5C5C", "#000000", "#FFA07A", "#708090", "#000000", "#FFFFFF" };
-                int[,] points = { { 345, 0 }, { 350, 0 }, { 2, 14 }, { 92, 14 }, { 290, 43 }, { 830, 30 }, { 870, 10 }, { 870, 590 }, { 890, 10 }, { 890, 590 }, { 870, 20 }, { 400, 300 } };
-                for (int i = 0; i < expected.Length; i++)
-                    Assert.Equal(expected[i], RunningProgram.Hex(shot.GetPixel(points[i, 0], points[i, 1])));
+                (345, 0, "#DCDCDC"), (350, 0, "#FFFFFF"), (2, 14, "#000000"), (92, 14, "#000000"), (290, 43, "#000000"), (830, 30, "#000000"),
+                (870, 10, "#CD5C5C"), (870, 590, "#000000"), (890, 10, "#FFA07A"), (890, 590, "#708090"), (870, 20, "#000000"), (400, 300, "#FFFFFF"),
+            };
+            using (Bitmap shot = program.Screen())
+            {
+                foreach (var (x, y, colour) in layout)
+                    Assert.Equal(colour, Hex(shot.GetPixel(x, y)));
             }
             Button exit = window.Controls.OfType<Button>().Single(b => b.Text == "  Exit  ");
             Button about = window.Controls.OfType<Button>().Single(b => b.Text == "About");
@@ -44,23 +50,23 @@ namespace PuzzleDrawingPad.Tests
             using (RunningProgram program = new RunningProgram())
             {
                 Button about = program.Window.Controls.OfType<Button>().Single(b => b.Text == "About");
-                program.Window.BeginInvoke((MethodInvoker)about.PerformClick);
-                Form box = RunningProgram.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "About Puzzle Drawing-Pad"));
+                IAsyncResult click = program.Window.BeginInvoke((MethodInvoker)about.PerformClick);
+                Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "About Puzzle Drawing-Pad"));
                 // Mono's message box keeps the text it shows in msgbox_text.
                 string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 Assert.StartsWith("Puzzle Drawing-Pad     Version-1.0     Made by Sam Rivera", text);
                 Assert.EndsWith("mail us -- help@freeware-studio.example", text);
                 box.Invoke((MethodInvoker)box.Close);
-                RunningProgram.WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box));
+                program.Window.EndInvoke(click);
             }
         }
 
         [Fact]
         public void ExitEndsTheProgramsProcess()
         {
-            string exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Puzzle_Drawing-Pad.exe");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Puzzle_Drawing-Pad.exe");
             using (Process program = Process.Start("mono", $"\"{exe}\""))
-            using (Process click = Process.Start("xdotool", $"search --sync --onlyvisible --name \"^{RunningProgram.Title}$\" mousemove --window %1 760 10 click 1"))
+            using (Process click = Process.Start("xdotool", $"search --sync --onlyvisible --name \"^{Title}$\" mousemove --window %1 760 10 click 1"))
             {
                 Assert.True(click.WaitForExit(30000));
                 Assert.True(program.WaitForExit(10000), "Exit ends the process");
