@@ -9,7 +9,7 @@ namespace Microsoft.SmallBasic.Library
 
     public static class Mouse
     {
-        public static Primitive IsLeftButtonDown => GraphicsWindow.Window.LeftButtonDown ? "True" : "False";
+        public static Primitive IsLeftButtonDown => Primitive.FromBoolean(GraphicsWindow.Window.LeftButtonDown);
     }
 
     public static class Math

@@ -21,7 +21,7 @@ namespace Microsoft.SmallBasic.Library
 
         public static implicit operator Primitive(double value) => new Primitive(value.ToString(CultureInfo.InvariantCulture));
 
-        private static Primitive FromBoolean(bool value) => value ? "True" : "False";
+        internal static Primitive FromBoolean(bool value) => value ? "True" : "False";
 
         public static Primitive operator +(Primitive a, Primitive b) => a.Number + b.Number;
 
