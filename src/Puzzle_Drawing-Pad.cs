@@ -52,7 +52,7 @@ internal sealed class _SmallBasicProgram
         GraphicsWindow.Height = gwh;
         GraphicsWindow.Width = gww;
         GraphicsWindow.BrushColor = (Primitive)"#DCDCDC";
-        GraphicsWindow.FillRectangle((Primitive)0d, (Primitive)0d, (Primitive)860d, (Primitive)60d);
+        GraphicsWindow.FillRectangle((Primitive)0d, (Primitive)0d, ro1, (Primitive)60d);
         GraphicsWindow.PenColor = (Primitive)"#FFFFFF";
         dc = (Primitive)1d;
         while (Primitive.ConvertToBoolean((dc <= (Primitive)86d)))
@@ -312,7 +312,7 @@ internal sealed class _SmallBasicProgram
                 toolwidth = (Primitive)5d;
             }
         }
-        if (Primitive.ConvertToBoolean((prvx >= (Primitive)880d)))
+        if (Primitive.ConvertToBoolean((prvx >= ro2)))
         {
             if (Primitive.ConvertToBoolean(Primitive.op_And((prvy >= (Primitive)0d), (prvy <= (Primitive)20d))))
             {
@@ -443,7 +443,7 @@ internal sealed class _SmallBasicProgram
                 toolselected = (Primitive)1d;
             }
         }
-        if (Primitive.ConvertToBoolean(Primitive.op_And((prvx >= (Primitive)860d), (prvx <= (Primitive)879d))))
+        if (Primitive.ConvertToBoolean(Primitive.op_And((prvx >= ro1), (prvx <= (Primitive)879d))))
         {
             if (Primitive.ConvertToBoolean(Primitive.op_And((prvy >= (Primitive)0d), (prvy <= (Primitive)20d))))
             {
@@ -586,7 +586,7 @@ internal sealed class _SmallBasicProgram
             if (Primitive.ConvertToBoolean(toolselected == (Primitive)1d))
             {
                 GraphicsWindow.PenWidth = toolwidth;
-                if (Primitive.ConvertToBoolean(Primitive.op_And(Primitive.op_And(Primitive.op_And((x <= (Primitive)860d - toolwidth), (y >= (Primitive)60d + toolwidth)), (prvx <= (Primitive)860d - toolwidth)), (prvy >= (Primitive)60d + toolwidth))))
+                if (Primitive.ConvertToBoolean(Primitive.op_And(Primitive.op_And(Primitive.op_And((x <= ro1 - toolwidth), (y >= (Primitive)60d + toolwidth)), (prvx <= ro1 - toolwidth)), (prvy >= (Primitive)60d + toolwidth))))
                 {
                     GraphicsWindow.DrawLine(prvx, prvy, x, y);
                     prvx = x;
